@@ -205,6 +205,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		catch (Exception exception)
 		{
 		}
+		// Read after the list is filled, so that a saved port can be selected.
+		this.readFileData();
 	}
 
 	/// <summary>

@@ -306,7 +306,7 @@ partial class MainForm
 		this.checkBoxBTMonitor.Size = new System.Drawing.Size(181, 20);
 		this.checkBoxBTMonitor.TabIndex = 90;
 		this.checkBoxBTMonitor.Text = "BTMonitor Mode";
-		this.checkBoxBTMonitor.CheckStateChanged += new System.EventHandler(this.checkBoxBTMonitor_CheckStateChanged);
+		this.checkBoxBTMonitor.CheckedChanged += new System.EventHandler(this.checkBoxBTMonitor_CheckStateChanged);
 		this.label1.Anchor = System.Windows.Forms.AnchorStyles.Top;
 		this.label1.ForeColor = System.Drawing.Color.White;
 		this.label1.Location = new System.Drawing.Point(5, 31);
@@ -357,6 +357,7 @@ partial class MainForm
 		this.Name = "obdCELmForm";
 		this.Text = "OBD-Logger";
 		this.Load += new System.EventHandler(this.MainForm_Load);
+		this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
         this.tabControl1.ResumeLayout(false);
         this.tabPageOut.ResumeLayout(false);
         this.tabPage1.ResumeLayout(false);
