@@ -110,7 +110,7 @@ public sealed class Adapters : IDisposable
 		processes.Add(process);
 	}
 
-	private static int FreePort()
+	internal static int FreePort()
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();

@@ -176,7 +176,7 @@ public class MainFormTests
 	[Fact]
 	public void LoggingWritesCaughtErrorsToBothLogs()
 	{
-		int port = new Random().Next(40000, 50000);
+		int port = Adapters.FreePort();
 		using (MainForm form = Open("True\nUSB0\n38400\nTrue\n127.0.0.1:" + port + "\n"))
 		{
 			long logSize = Size("/obdCELmLogAction.txt");
