@@ -154,9 +154,8 @@ internal sealed class DeviceLink
 			}
 			networkStream = tcpClient.GetStream();
 			receiveBuffer = new byte[256];
-			// The two start-up commands are written with a one-second pause after each, and their
-			// replies are not read. Those replies stay in the stream, ahead of the first
-			// SendCommand read.
+			// The two start-up commands are written with a one-second pause after each. Their
+			// replies are then read off, so that the first SendCommand reads its own reply.
 			sendBuffer = Encoding.ASCII.GetBytes(StringResources.q(1588825414));
 			networkStream.Write(sendBuffer, 0, sendBuffer.Length);
 			networkStream.Flush();
@@ -165,6 +164,10 @@ internal sealed class DeviceLink
 			networkStream.Write(sendBuffer, 0, sendBuffer.Length);
 			networkStream.Flush();
 			Thread.Sleep(1000);
+			if (networkStream.DataAvailable)
+			{
+				networkStream.Read(receiveBuffer, 0, receiveBuffer.Length);
+			}
 			if (logEnabled)
 			{
 				using (StreamWriter streamWriter = new StreamWriter(logFile, append: true))
@@ -175,8 +178,7 @@ internal sealed class DeviceLink
 		}
 		catch (Exception ex)
 		{
-			// This constructor never sets failed, so HasFailed stays false even when the
-			// connection fails.
+			failed = true;
 			if (logEnabled)
 			{
 				using (StreamWriter streamWriter = new StreamWriter(logFile, append: true))
@@ -225,11 +227,10 @@ internal sealed class DeviceLink
 
 	public bool IsConnected()
 	{
-		// Over TCP the link counts as connected once this constructor path was taken, whether or
-		// not the socket connect worked.
+		// Over TCP the link counts as connected unless the constructor's connect failed.
 		if (useTcp)
 		{
-			return useTcp;
+			return !failed;
 		}
 		return serialPort.IsOpen;
 	}
@@ -244,57 +245,63 @@ internal sealed class DeviceLink
 				// finish before another caller can start. Readers that call SendCommand in
 				// sequence rely on this.
 				Monitor.Enter(this);
-				int num = 0;
-				sendBuffer = Encoding.ASCII.GetBytes(send_cmd + StringResources.q(1588825643));
-				networkStream.Write(sendBuffer, 0, sendBuffer.Length);
-				networkStream.Flush();
-				// The adapter gets a fixed 400 ms to answer, and then only one Read is made. A
-				// reply longer than 256 bytes, or one that arrives in pieces, comes back cut
-				// short, and the rest stays in the stream for the next command.
-				Thread.Sleep(400);
-				lastResponse = string.Empty;
-				receiveBuffer = new byte[256];
-				num = networkStream.Read(receiveBuffer, 0, receiveBuffer.Length);
-				// lastResponse holds the whole raw text of the last TCP reply. The serial path
-				// never writes it, so over serial it keeps its empty starting value.
-				lastResponse = Encoding.ASCII.GetString(receiveBuffer, 0, num);
-				// Only the text before the first carriage return is used. Any later lines in the
-				// same read are dropped.
-				string[] lines = lastResponse.Split('\r');
-				string text = lines[0];
-				if (logEnabled)
+				try
 				{
-					using (StreamWriter streamWriter = new StreamWriter(logFile, append: true))
+					int num = 0;
+					sendBuffer = Encoding.ASCII.GetBytes(send_cmd + StringResources.q(1588825643));
+					networkStream.Write(sendBuffer, 0, sendBuffer.Length);
+					networkStream.Flush();
+					// The adapter gets a fixed 400 ms to answer, and then only one Read is made. A
+					// reply longer than 256 bytes, or one that arrives in pieces, comes back cut
+					// short, and the rest stays in the stream for the next command.
+					Thread.Sleep(400);
+					lastResponse = string.Empty;
+					receiveBuffer = new byte[256];
+					num = networkStream.Read(receiveBuffer, 0, receiveBuffer.Length);
+					// lastResponse holds the whole raw text of the last TCP reply. The serial path
+					// never writes it, so over serial it keeps its empty starting value.
+					lastResponse = Encoding.ASCII.GetString(receiveBuffer, 0, num);
+					// Only the text before the first carriage return is used. Any later lines in the
+					// same read are dropped.
+					string[] lines = lastResponse.Split('\r');
+					string text = lines[0];
+					if (logEnabled)
 					{
-						streamWriter.WriteLine(StringResources.q(1588825558) + TranslateCodeV1(send_cmd));
-						streamWriter.WriteLine(StringResources.q(1588825563) + text);
+						using (StreamWriter streamWriter = new StreamWriter(logFile, append: true))
+						{
+							streamWriter.WriteLine(StringResources.q(1588825558) + TranslateCodeV1(send_cmd));
+							streamWriter.WriteLine(StringResources.q(1588825563) + text);
+						}
 					}
+					// Replies to these three commands are returned as they are, because their callers
+					// parse the full line themselves. DecodeHexPairs and QueryStatus depend on this.
+					if (!(send_cmd == StringResources.q(1588825588)) && !(send_cmd == StringResources.q(1588825597)) && !(send_cmd == StringResources.q(1588825574)))
+					{
+						// Both of these replies are folded into one value. All readers compare against
+						// that single value to mean "no data".
+						if (text == StringResources.q(1588825577) || text == StringResources.q(1588825503))
+						{
+							text = StringResources.q(1588825577);
+						}
+						else if (text == StringResources.q(1588825479) || text.Length < 8)
+						{
+							text = StringResources.q(1588825525);
+						}
+						else
+						{
+							// The first 6 characters are dropped after trimming, which leaves only the
+							// data bytes. For example, a 14-character line such as "AA BB CC DD EE"
+							// gives "CC DD EE". Readers parse the tokens that remain from index 0.
+							text = text.Trim();
+							text = text.Remove(0, 6);
+						}
+					}
+					return text;
 				}
-				// Replies to these three commands are returned as they are, because their callers
-				// parse the full line themselves. DecodeHexPairs and QueryStatus depend on this.
-				if (!(send_cmd == StringResources.q(1588825588)) && !(send_cmd == StringResources.q(1588825597)) && !(send_cmd == StringResources.q(1588825574)))
+				finally
 				{
-					// Both of these replies are folded into one value. All readers compare against
-					// that single value to mean "no data".
-					if (text == StringResources.q(1588825577) || text == StringResources.q(1588825503))
-					{
-						text = StringResources.q(1588825577);
-					}
-					else if (text == StringResources.q(1588825479) || text.Length < 8)
-					{
-						text = StringResources.q(1588825525);
-					}
-					else
-					{
-						// The first 6 characters are dropped after trimming, which leaves only the
-						// data bytes. For example, a 14-character line such as "AA BB CC DD EE"
-						// gives "CC DD EE". Readers parse the tokens that remain from index 0.
-						text = text.Trim();
-						text = text.Remove(0, 6);
-					}
+					Monitor.Exit(this);
 				}
-				Monitor.Exit(this);
-				return text;
 			}
 			Monitor.Enter(this);
 			string response = string.Empty;
@@ -386,11 +393,13 @@ internal sealed class DeviceLink
 				serialPort.DiscardOutBuffer();
 				Thread.Sleep(1000);
 			}
-			Monitor.Exit(this);
+			finally
+			{
+				Monitor.Exit(this);
+			}
 			return response;
 		}
-		// This is returned when the port is not open. Over TCP that never happens, because
-		// IsConnected always reports true there.
+		// This is returned when the port is not open, or over TCP when the connect failed.
 		return StringResources.q(1588825525);
 	}
 

@@ -15,7 +15,7 @@ public class AdapterCollection : ICollectionFixture<Adapters>
 /// <summary>
 /// Starts the adapter stand-in twice, with stubs/adapter-table.txt and with a table of faulty
 /// replies; bridges the first to /dev/ttyUSB0 with socat, linked as USB0 in this folder; and
-/// opens a TCP DeviceLink to each, its start-up replies read off by a ping.
+/// opens a TCP DeviceLink to each.
 /// </summary>
 public sealed class Adapters : IDisposable
 {
@@ -51,8 +51,6 @@ public sealed class Adapters : IDisposable
 		LinkPort();
 		Link = new DeviceLink("127.0.0.1:" + Port, false, false);
 		FaultLink = new DeviceLink("127.0.0.1:" + FaultPort, false, false);
-		Link.Ping();
-		FaultLink.Ping();
 	}
 
 	/// <summary>Links USB0 here to the pty, as Mono opens a port name from the working folder.</summary>

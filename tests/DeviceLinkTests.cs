@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 [Collection("adapter")]
@@ -61,6 +63,15 @@ public class DeviceLinkTests
 		// Trouble codes with a hex letter give no data, as does a status with no reply.
 		Assert.Equal(NoData, link.DecodeHexPairs());
 		Assert.Equal(NoData, link.QueryStatus());
+		// A link whose connect failed says so and gives the not-connected text.
+		DeviceLink refused = new DeviceLink("127.0.0.1:" + Adapters.FreePort(), false, false);
+		Assert.True(refused.HasFailed());
+		Assert.Equal(StringResources.q(1588825525), refused.SendCommand(StringResources.q(1588825116)));
+		// A command whose write throws lets the next caller, on another thread, in.
+		DeviceLink dropped = new DeviceLink("127.0.0.1:" + adapters.Port, false, false);
+		dropped.Disconnect();
+		Assert.ThrowsAny<Exception>(() => dropped.SendCommand(StringResources.q(1588825116)));
+		Assert.True(Task.Run(() => Assert.ThrowsAny<Exception>(() => dropped.SendCommand(StringResources.q(1588825116)))).Wait(5000));
 	}
 
 	[Fact]
