@@ -1132,11 +1132,10 @@ internal sealed class DeviceLink
 			// 273 is added so the temperature is on an absolute scale. ReadIntakeTemperature is
 			// asked for the unconverted value (unit true) so that this offset holds.
 			temperature = Convert.ToDouble(temperatureText) + 273.0;
-			// lastSpeed / 60 is integer division, so any lastSpeed under 60 gives 0. Worked
-			// example: voltage 100, intake 20 (so 293), lastSpeed 1800 (so 30), displacement 2.0,
-			// efficiency 0.85. That gives 100/293 * 3.4845 * 30 * 1.0 * 0.85 ≈ 30.33, which rounds
+			// Worked example: voltage 100, intake 20 (so 293), lastSpeed 1800 (so 30), displacement
+			// 2.0, efficiency 0.85. That gives 100/293 * 3.4845 * 30 * 1.0 * 0.85 ≈ 30.33, which rounds
 			// to 30.
-			double airFlow = voltage / temperature * 3.484484002886697 * (lastSpeed / 60) * (displacement / 2.0) * efficiency;
+			double airFlow = voltage / temperature * 3.484484002886697 * (lastSpeed / 60.0) * (displacement / 2.0) * efficiency;
 			airFlow = Convert.ToInt32(airFlow);
 			double fuel = airFlow / 14.7;
 			fuel /= 454.0;
