@@ -171,7 +171,7 @@ partial class MainForm
 						}
 						catch (Exception exception)
 						{
-                            this.logWindow.Text = "Refreshing Connection";
+                            this.logWindow.Text = exception.Message;
 							this.menuItem1.Text = "Play";
 						}
 					} // End of Play     
