@@ -137,13 +137,13 @@ internal sealed class DeviceLink
 		useTcp = true;
 		logEnabled = _wifi;
 		errorLogEnabled = _log_on;
-		string[] array = addr.Split(':');
+		string[] parts = addr.Split(':');
 		receiveBuffer = new byte[256];
 		try
 		{
-			IPAddress.Parse(array[0]);
-			int port = Convert.ToInt32(array[1]);
-			tcpClient = new System.Net.Sockets.TcpClient(array[0], port);
+			IPAddress.Parse(parts[0]);
+			int port = Convert.ToInt32(parts[1]);
+			tcpClient = new System.Net.Sockets.TcpClient(parts[0], port);
 			if (logEnabled)
 			{
 				using (StreamWriter streamWriter = new StreamWriter(logFile, append: true))
@@ -153,7 +153,6 @@ internal sealed class DeviceLink
 				}
 			}
 			networkStream = tcpClient.GetStream();
-			receiveBuffer = new byte[256];
 			// The two start-up commands are written with a one-second pause after each. Their
 			// replies are then read off, so that the first SendCommand reads its own reply.
 			sendBuffer = Encoding.ASCII.GetBytes(StringResources.q(1588825414));
@@ -247,7 +246,6 @@ internal sealed class DeviceLink
 				Monitor.Enter(this);
 				try
 				{
-					int num = 0;
 					sendBuffer = Encoding.ASCII.GetBytes(send_cmd + StringResources.q(1588825643));
 					networkStream.Write(sendBuffer, 0, sendBuffer.Length);
 					networkStream.Flush();
@@ -257,10 +255,10 @@ internal sealed class DeviceLink
 					Thread.Sleep(400);
 					lastResponse = string.Empty;
 					receiveBuffer = new byte[256];
-					num = networkStream.Read(receiveBuffer, 0, receiveBuffer.Length);
+					int count = networkStream.Read(receiveBuffer, 0, receiveBuffer.Length);
 					// lastResponse holds the whole raw text of the last TCP reply. The serial path
 					// never writes it, so over serial it keeps its empty starting value.
-					lastResponse = Encoding.ASCII.GetString(receiveBuffer, 0, num);
+					lastResponse = Encoding.ASCII.GetString(receiveBuffer, 0, count);
 					// Only the text before the first carriage return is used. Any later lines in the
 					// same read are dropped.
 					string[] lines = lastResponse.Split('\r');
@@ -420,8 +418,7 @@ internal sealed class DeviceLink
 			}
 			catch (Exception ex)
 			{
-				string error = ex.ToString();
-				return error;
+				return ex.ToString();
 			}
 		}
 		string received = string.Empty;
@@ -703,8 +700,7 @@ internal sealed class DeviceLink
 			string text = SendCommand(StringResources.q(1588825574));
 			// A failed command is reported as the shared "no data" text, the same as every reader
 			// below.
-			text = ((text == StringResources.q(1588825577)) ? StringResources.q(1588824464) : text);
-			result = text;
+			result = (text == StringResources.q(1588825577)) ? StringResources.q(1588824464) : text;
 		}
 		catch (Exception ex)
 		{
@@ -735,17 +731,17 @@ internal sealed class DeviceLink
 			{
 				try
 				{
-					string[] array = text.Split(' ');
+					string[] tokens = text.Split(' ');
 					string decoded = string.Empty;
 					// The first token is skipped, and the pairs are (1,2), (3,4) and so on, while
 					// i < Length - 2. For example, "43 01 33 00 00" has 5 tokens and gives only
 					// "0133". The last two tokens are never read.
-					for (int i = 1; i < array.Length - 2; i++)
+					for (int i = 1; i < tokens.Length - 2; i++)
 					{
 						// The two tokens are joined and parsed as a decimal number, not as hex.
 						// "01"+"33" becomes index 133. Any token with a hex letter throws
 						// FormatException, which the inner catch turns into the "no data" text.
-						string values = array[i] + array[i + 1];
+						string values = tokens[i] + tokens[i + 1];
 						i++;
 						decoded = decoded + StringResources.q(1588824474) + LookupResponseCode(Convert.ToInt32(values));
 					}
@@ -827,11 +823,11 @@ internal sealed class DeviceLink
 			string text = SendCommand(StringResources.q(1588825116));
 			if (text != StringResources.q(1588825577))
 			{
-				string[] array = text.Split(' ');
-				if (array.Length > 1)
+				string[] tokens = text.Split(' ');
+				if (tokens.Length > 1)
 				{
-					int high = int.Parse(array[0], NumberStyles.HexNumber);
-					int low = int.Parse(array[1], NumberStyles.HexNumber);
+					int high = int.Parse(tokens[0], NumberStyles.HexNumber);
+					int low = int.Parse(tokens[1], NumberStyles.HexNumber);
 					// The value is two bytes, high first, divided by 4 with integer division. For
 					// example, 0x1A 0xF8 gives (26*256 + 248) / 4 = 6904 / 4 = 1726.
 					lastSpeed = (high * 256 + low) / 4;
@@ -900,9 +896,9 @@ internal sealed class DeviceLink
 			{
 				// Two tokens are needed. A single-token reply throws IndexOutOfRangeException,
 				// which the catch turns into "no data".
-				string[] array = text.Split(' ');
-				double high = int.Parse(array[0], NumberStyles.HexNumber);
-				double low = int.Parse(array[1], NumberStyles.HexNumber);
+				string[] tokens = text.Split(' ');
+				double high = int.Parse(tokens[0], NumberStyles.HexNumber);
+				double low = int.Parse(tokens[1], NumberStyles.HexNumber);
 				// For example, 0x01 0x2C gives (256 + 44) / 100 = 3.
 				double flow = (high * 256.0 + low) / 100.0;
 				return flow.ToString();
@@ -934,8 +930,7 @@ internal sealed class DeviceLink
 				// The raw byte value is returned without scaling. CalculateFuelEconomy uses it in
 				// this raw form.
 				double raw = int.Parse(text, NumberStyles.HexNumber);
-				string value = raw.ToString();
-				result = value;
+				result = raw.ToString();
 			}
 			else
 			{
@@ -993,16 +988,16 @@ internal sealed class DeviceLink
 			if (text != StringResources.q(1588825577))
 			{
 				double raw = int.Parse(text, NumberStyles.HexNumber);
-				double num = raw - 40.0;
+				double temperature = raw - 40.0;
 				// When unit is false the value is converted from Celsius-style to Fahrenheit-style
 				// and rounded to a whole number. For example, 0x5A = 90 gives 50, then 122.
 				if (!unit)
 				{
-					num = num * 9.0 / 5.0 + 32.0;
-					num = Convert.ToInt32(num);
-					return num.ToString();
+					temperature = temperature * 9.0 / 5.0 + 32.0;
+					temperature = Convert.ToInt32(temperature);
+					return temperature.ToString();
 				}
-				return num.ToString();
+				return temperature.ToString();
 			}
 			return StringResources.q(1588824464);
 		}
@@ -1059,12 +1054,9 @@ internal sealed class DeviceLink
 		if (fallbackMode)
 		{
 			string text = string.Empty;
-			int flow = 0;
-			double rate = 0.0;
-			string reading = string.Empty;
 			try
 			{
-				reading = ReadFlowRate();
+				string reading = ReadFlowRate();
 				// If the flow reading has no data, fallback mode is cleared and the primary path
 				// is tried once in the same call. The recursion cannot loop, because fallbackMode
 				// is already false.
@@ -1077,8 +1069,8 @@ internal sealed class DeviceLink
 				{
 					// The flow value is rounded to an integer before use, so a flow of 3.4 counts
 					// as 3.
-					flow = Convert.ToInt32(Convert.ToDouble(reading));
-					rate = flow / 14.7;
+					int flow = Convert.ToInt32(Convert.ToDouble(reading));
+					double rate = flow / 14.7;
 					rate /= 454.0;
 					rate /= 6.701;
 					rate *= 3600.0;
@@ -1086,9 +1078,9 @@ internal sealed class DeviceLink
 					{
 						rate *= 3.78;
 					}
-					// Worked example: flow 3 gives 3 / 14.7 / 454 / 6.701 * 3600 ≈ 0.2684. With
-					// lastPressure 50 the result is 50 / 0.2684 ≈ 186.3, which rounds to 186. With
-					// wifi true the divisor is multiplied by 3.78 first, giving ≈ 49.
+					// Worked example: flow 3 gives 3 / 14.7 / 454 / 6.701 * 3600 ≈ 0.2415. With
+					// lastPressure 50 the result is 50 / 0.2415 ≈ 207.1, which rounds to 207. With
+					// wifi true the divisor is multiplied by 3.78 first, giving ≈ 55.
 					rate = lastPressure / rate;
 					rate = Convert.ToInt32(rate);
 					text = Convert.ToString(rate);
@@ -1114,24 +1106,20 @@ internal sealed class DeviceLink
 		string result = string.Empty;
 		try
 		{
-			double voltage = 0.0;
-			double temperature = 0.0;
 			string voltageText = ReadBatteryVoltage();
 			if (voltageText == StringResources.q(1588824464))
 			{
-				result = StringResources.q(1588824464);
-				return result;
+				return StringResources.q(1588824464);
 			}
-			voltage = Convert.ToDouble(voltageText);
+			double voltage = Convert.ToDouble(voltageText);
 			string temperatureText = ReadIntakeTemperature(unit: true);
 			if (temperatureText == StringResources.q(1588824464))
 			{
-				result = StringResources.q(1588824464);
-				return result;
+				return StringResources.q(1588824464);
 			}
 			// 273 is added so the temperature is on an absolute scale. ReadIntakeTemperature is
 			// asked for the unconverted value (unit true) so that this offset holds.
-			temperature = Convert.ToDouble(temperatureText) + 273.0;
+			double temperature = Convert.ToDouble(temperatureText) + 273.0;
 			// Worked example: voltage 100, intake 20 (so 293), lastSpeed 1800 (so 30), displacement
 			// 2.0, efficiency 0.85. That gives 100/293 * 3.4845 * 30 * 1.0 * 0.85 ≈ 30.33, which rounds
 			// to 30.
@@ -1220,16 +1208,16 @@ internal sealed class DeviceLink
 			if (text != StringResources.q(1588825577))
 			{
 				double raw = int.Parse(text, NumberStyles.HexNumber);
-				double num = raw - 40.0;
+				double temperature = raw - 40.0;
 				if (!unit)
 				{
 					// When unit is false the value is converted and rounded, the same as in
 					// ReadIntakeTemperature. For example, raw 0x64 = 100 gives 60, then 140.
-					num = num * 9.0 / 5.0 + 32.0;
-					num = Convert.ToInt32(num);
-					return num.ToString();
+					temperature = temperature * 9.0 / 5.0 + 32.0;
+					temperature = Convert.ToInt32(temperature);
+					return temperature.ToString();
 				}
-				return num.ToString();
+				return temperature.ToString();
 			}
 			return StringResources.q(1588824464);
 		}
@@ -1310,12 +1298,12 @@ internal sealed class DeviceLink
 			string text = SendCommand(StringResources.q(1588825237));
 			if (text != StringResources.q(1588825577))
 			{
-				string[] array = text.Split(' ');
-				int value = int.Parse(array[0], NumberStyles.HexNumber);
-				int value2 = int.Parse(array[1], NumberStyles.HexNumber);
+				string[] tokens = text.Split(' ');
+				int high = int.Parse(tokens[0], NumberStyles.HexNumber);
+				int low = int.Parse(tokens[1], NumberStyles.HexNumber);
 				// A two-byte count of seconds, high byte first. For example, 0x01 0x2C = 300 s,
 				// which is 5 minutes.
-				int seconds = value * 256 + value2;
+				int seconds = high * 256 + low;
 				double minutes = TimeSpan.FromSeconds(seconds).TotalMinutes;
 				return minutes.ToString(StringResources.q(1588824458));
 			}
@@ -1342,19 +1330,19 @@ internal sealed class DeviceLink
 			string text = SendCommand(StringResources.q(1588825240));
 			if (text != StringResources.q(1588825577))
 			{
-				string[] array = text.Split(' ');
-				int value = int.Parse(array[0], NumberStyles.HexNumber);
-				int value2 = int.Parse(array[1], NumberStyles.HexNumber);
+				string[] tokens = text.Split(' ');
+				int high = int.Parse(tokens[0], NumberStyles.HexNumber);
+				int low = int.Parse(tokens[1], NumberStyles.HexNumber);
 				// A two-byte value, high byte first. When unit is false it is divided by 1.6. For
 				// example, 0x01 0x90 = 400 gives 250. Convert.ToInt32 rounds halves to the nearest
 				// even number.
-				double num = value * 256 + value2;
+				double pressure = high * 256 + low;
 				if (!unit)
 				{
-					num /= 1.6;
+					pressure /= 1.6;
 				}
-				num = Convert.ToInt32(num);
-				return num.ToString();
+				pressure = Convert.ToInt32(pressure);
+				return pressure.ToString();
 			}
 			return StringResources.q(1588824464);
 		}
@@ -1379,18 +1367,18 @@ internal sealed class DeviceLink
 			string text = SendCommand(StringResources.q(1588825219));
 			if (text != StringResources.q(1588825577))
 			{
-				string[] array = text.Split(' ');
-				int value = int.Parse(array[0], NumberStyles.HexNumber);
-				int value2 = int.Parse(array[1], NumberStyles.HexNumber);
+				string[] tokens = text.Split(' ');
+				int high = int.Parse(tokens[0], NumberStyles.HexNumber);
+				int low = int.Parse(tokens[1], NumberStyles.HexNumber);
 				// Same decoding as ReadMapPressure. For example, 0x00 0x64 = 100 gives 62.5 when
 				// unit is false, which rounds to 62.
-				double num = value * 256 + value2;
+				double pressure = high * 256 + low;
 				if (!unit)
 				{
-					num /= 1.6;
+					pressure /= 1.6;
 				}
-				num = Convert.ToInt32(num);
-				return num.ToString();
+				pressure = Convert.ToInt32(pressure);
+				return pressure.ToString();
 			}
 			return StringResources.q(1588824464);
 		}
@@ -1430,7 +1418,7 @@ internal sealed class DeviceLink
 	public string LookupResponseCode(int index)
 	{
 		string result;
-		string[] array = new string[]
+		string[] messages = new string[]
 		{
 			StringResources.q(1588817615), StringResources.q(1588817655), StringResources.q(1588817550), StringResources.q(1588817226), StringResources.q(1588817152), StringResources.q(1588817375), StringResources.q(1588817301), StringResources.q(1588817314), StringResources.q(1588817016), StringResources.q(1588816951),
 			StringResources.q(1588817101), StringResources.q(1588817031), StringResources.q(1588816765), StringResources.q(1588816701), StringResources.q(1588816881), StringResources.q(1588816815), StringResources.q(1588816391), StringResources.q(1588816625), StringResources.q(1588816547), StringResources.q(1588816157),
@@ -1537,7 +1525,7 @@ internal sealed class DeviceLink
 		{
 			// Array indexing throws IndexOutOfRangeException for an index out of range. The catch
 			// below relies on that to produce the fallback text.
-			result = array[index];
+			result = messages[index];
 		}
 		catch (Exception)
 		{
