@@ -46,10 +46,10 @@ internal sealed class DeviceLink
 	/// Opens the serial port and sends two start-up commands. On any exception failed is set and
 	/// the object is still created, so callers must check HasFailed.
 	/// </summary>
-	public DeviceLink(string _com_port, int _baud, bool _log_on, bool _wifi)
+	public DeviceLink(string _com_port, int _baud, bool _log_on, bool _cmd_log_on)
 	{
 		useTcp = false;
-		logEnabled = _wifi;
+		logEnabled = _cmd_log_on;
 		errorLogEnabled = _log_on;
 		portName = _com_port;
 		baudRate = _baud;
@@ -132,10 +132,10 @@ internal sealed class DeviceLink
 	/// name throws FormatException before any connect. A missing port throws
 	/// IndexOutOfRangeException. Both are caught below.
 	/// </summary>
-	public DeviceLink(string addr, bool _log_on, bool _wifi)
+	public DeviceLink(string addr, bool _log_on, bool _cmd_log_on)
 	{
 		useTcp = true;
-		logEnabled = _wifi;
+		logEnabled = _cmd_log_on;
 		errorLogEnabled = _log_on;
 		string[] parts = addr.Split(':');
 		receiveBuffer = new byte[256];
@@ -780,7 +780,7 @@ internal sealed class DeviceLink
 	/// The reply is parsed as a single hex byte, and the value is kept in lastPressure for
 	/// CalculateFuelEconomy. A reply with several tokens fails to parse and ends in the catch.
 	/// </summary>
-	public string ReadPressure(bool wifi)
+	public string ReadPressure(bool unit)
 	{
 		try
 		{
@@ -788,9 +788,9 @@ internal sealed class DeviceLink
 			if (text != StringResources.q(1588825577))
 			{
 				lastPressure = int.Parse(text, NumberStyles.HexNumber);
-				if (!wifi)
+				if (!unit)
 				{
-					// When wifi is false the value is divided by 1.6 and rounded. For example,
+					// When unit is false the value is divided by 1.6 and rounded. For example,
 					// 0x50 = 80 gives 50. lastPressure keeps the converted value, so economy
 					// figures follow the same setting.
 					lastPressure = Convert.ToInt32(lastPressure / 1.6);
@@ -1047,7 +1047,7 @@ internal sealed class DeviceLink
 	/// and lastSpeed as they were left by the last ReadPressure and ReadSpeed calls. The caller
 	/// must refresh those first; otherwise the result uses stale values, or zeros before any read.
 	/// </summary>
-	public string CalculateFuelEconomy(bool wifi, double displacement, double efficiency)
+	public string CalculateFuelEconomy(bool unit, double displacement, double efficiency)
 	{
 		// In fallback mode the economy is worked out from the flow reading instead of from voltage
 		// and temperature. Fallback mode is turned on by any exception in the primary path below.
@@ -1063,7 +1063,7 @@ internal sealed class DeviceLink
 				if (reading == StringResources.q(1588824464))
 				{
 					fallbackMode = false;
-					text = CalculateFuelEconomy(wifi, displacement, efficiency);
+					text = CalculateFuelEconomy(unit, displacement, efficiency);
 				}
 				else
 				{
@@ -1074,13 +1074,13 @@ internal sealed class DeviceLink
 					rate /= 454.0;
 					rate /= 6.701;
 					rate *= 3600.0;
-					if (wifi)
+					if (unit)
 					{
 						rate *= 3.78;
 					}
 					// Worked example: flow 3 gives 3 / 14.7 / 454 / 6.701 * 3600 ≈ 0.2415. With
 					// lastPressure 50 the result is 50 / 0.2415 ≈ 207.1, which rounds to 207. With
-					// wifi true the divisor is multiplied by 3.78 first, giving ≈ 55.
+					// unit true the divisor is multiplied by 3.78 first, giving ≈ 55.
 					rate = lastPressure / rate;
 					rate = Convert.ToInt32(rate);
 					text = Convert.ToString(rate);
@@ -1129,7 +1129,7 @@ internal sealed class DeviceLink
 			fuel /= 454.0;
 			fuel /= 6.701;
 			fuel *= 3600.0;
-			if (wifi)
+			if (unit)
 			{
 				fuel *= 3.78;
 			}
