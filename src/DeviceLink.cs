@@ -448,7 +448,7 @@ internal sealed class DeviceLink
 		{
 			// The lookup table is built on first use and kept in a shared static field, so all
 			// instances share it. A command added here also needs its case in the switch.
-			if (KeyCounters.PrimaryCounts == null)
+			if (TranslationTables.V1CaseNumbers == null)
 			{
 				Dictionary<string, int> dictionary = new Dictionary<string, int>(26);
 				dictionary.Add(StringResources.q(1588825574), 0);
@@ -477,9 +477,9 @@ internal sealed class DeviceLink
 				dictionary.Add(StringResources.q(1588825219), 23);
 				dictionary.Add(StringResources.q(1588825588), 24);
 				dictionary.Add(StringResources.q(1588825597), 25);
-				KeyCounters.PrimaryCounts = dictionary;
+				TranslationTables.V1CaseNumbers = dictionary;
 			}
-			if (KeyCounters.PrimaryCounts.TryGetValue(send_cmd, out var value))
+			if (TranslationTables.V1CaseNumbers.TryGetValue(send_cmd, out var value))
 			{
 				switch (value)
 				{
@@ -547,7 +547,7 @@ internal sealed class DeviceLink
 		{
 			// Built once and shared, the same as the table in TranslateCodeV1. The key and case
 			// numbers must stay aligned.
-			if (KeyCounters.SecondaryCounts == null)
+			if (TranslationTables.V2CaseNumbers == null)
 			{
 				Dictionary<string, int> dictionary = new Dictionary<string, int>(27);
 				dictionary.Add(StringResources.q(1588825574), 0);
@@ -577,9 +577,9 @@ internal sealed class DeviceLink
 				dictionary.Add(StringResources.q(1588824541), 24);
 				dictionary.Add(StringResources.q(1588824524), 25);
 				dictionary.Add(StringResources.q(1588824563), 26);
-				KeyCounters.SecondaryCounts = dictionary;
+				TranslationTables.V2CaseNumbers = dictionary;
 			}
-			if (KeyCounters.SecondaryCounts.TryGetValue(cmd, out var value))
+			if (TranslationTables.V2CaseNumbers.TryGetValue(cmd, out var value))
 			{
 				switch (value)
 				{
