@@ -42,7 +42,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	/// Holds "address:port" in BTMonitor mode. The Play handler overwrites it only after the text
 	/// box value parses as an IP address and an integer port.
 	/// </summary>
-	private String dataFilePath = "192.168.0.1:8080";
+	private String ipAddressPort = "192.168.0.1:8080";
     /// <summary>
     /// When true, caught exceptions are appended to logFileName and also shown in a message box.
     /// When false, they are swallowed silently.
@@ -97,7 +97,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
                  logWindow.Text = this.executeCommand (Convert.ToInt32(textBoxInput.Text));
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 logWindow.Text = "Please enter correct command (Ex- AT, AT Z, SW...)";
             }
@@ -112,7 +112,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
                  logWindow.Text = this.executeCommand (Convert.ToInt32(textBoxInput.Text));
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 logWindow.Text = "Please enter correct command (Ex- AT, AT Z, SW...)";
             }
@@ -123,7 +123,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
                  logWindow.Text = this.executeCommand (Convert.ToInt32(textBoxInput.Text));
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 logWindow.Text = "Please enter correct command (Ex- AT, AT Z, SW...)";
             }
@@ -144,7 +144,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 				menuItem1.Enabled = true;
 			}
 		}
-		catch (Exception exception)
+		catch (Exception)
 		{
 		}
 	}
@@ -180,7 +180,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		{
 			this.setBaudRate(Convert.ToInt32(comboBoxBaudRate.SelectedItem));
 		}
-		catch (Exception exception)
+		catch (Exception)
 		{
 			this.setBaudRate(38400);
 		}
@@ -202,7 +202,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 comboBoxComPort.Items.Add(MainForm.FilterResource(name));
             }
 		}
-		catch (Exception exception)
+		catch (Exception)
 		{
 		}
 		// Read after the list is filled, so that a saved port can be selected.
@@ -243,7 +243,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                             {
                                 substream.WriteLine("Exception caught at - " + DateTime.Now + " - " + exception.ToString());
                             }
-                            MessageBox.Show((String)exception.ToString());
+                            MessageBox.Show(exception.ToString());
                         }
                     }
 					// A missing line converts to 0. A non-numeric line throws and skips the
@@ -264,15 +264,15 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                             {
                                 substream.WriteLine("Exception caught at - " + DateTime.Now + " - " + exception.ToString());
                             }
-                            MessageBox.Show((String)exception.ToString());
+                            MessageBox.Show(exception.ToString());
                         }
                     }
-                    // Setting Checked raises checkBoxBTMonitor_CheckStateChanged, which sets
+                    // Setting Checked raises checkBoxBTMonitor_CheckedChanged, which sets
                     // bTMonitorMode and enables or disables the port and baud controls.
                     this.checkBoxBTMonitor.Checked = Convert.ToBoolean(sr.ReadLine());
                     // ReadLine returns null at end of file, which then clears the text box.
-                    this.dataFilePath = sr.ReadLine();
-                    this.textBoxPath.Text = this.dataFilePath;
+                    this.ipAddressPort = sr.ReadLine();
+                    this.textBoxPath.Text = this.ipAddressPort;
 				}
 			}
 			catch (Exception exception)
@@ -283,7 +283,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     {
                         substream.WriteLine("Exception caught at - " + DateTime.Now + " - " + exception.ToString());
                     }
-					MessageBox.Show((String)exception.ToString());
+					MessageBox.Show(exception.ToString());
 				}
 			}
 		}
@@ -519,7 +519,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             result = commandBank[commandNo];
         }
-        catch (Exception exception)
+        catch (Exception)
         {
             result = string.Concat("Unknown AT command ", commandNo, ", Please refer Manual or ELM327 Datasheet.");
         }
@@ -538,7 +538,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	/// Both states enable the Play menu item, so ticking or unticking the box alone is enough to
 	/// allow starting. In BTMonitor mode the COM port and baud settings are locked.
 	/// </summary>
-	private void checkBoxBTMonitor_CheckStateChanged(object sender, System.EventArgs e)
+	private void checkBoxBTMonitor_CheckedChanged(object sender, System.EventArgs e)
 	{
         if (this.checkBoxBTMonitor.Checked)
         {
@@ -566,7 +566,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             this.obdCELm.Disconnect();
         }
-        catch (Exception exception)
+        catch (Exception)
         {
         }
     }
@@ -623,7 +623,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 }
             }
         }
-        catch (Exception exception)
+        catch (Exception)
         {
             // Every failure, including malformed XML or a bad version string, is reported as a
             // connection problem.

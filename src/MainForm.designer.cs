@@ -86,13 +86,12 @@ partial class MainForm
 				{
 					try
 					{
-                        string[] logAction;
-                        logAction = this.textBoxPath.Text.Split(':');
-                        IPAddress ipAddress = IPAddress.Parse(logAction[0]);
-                        Int32 port = Convert.ToInt32(logAction[1]);
-                        this.dataFilePath = this.textBoxPath.Text;
+                        string[] addressParts = this.textBoxPath.Text.Split(':');
+                        IPAddress ipAddress = IPAddress.Parse(addressParts[0]);
+                        Int32 port = Convert.ToInt32(addressParts[1]);
+                        this.ipAddressPort = this.textBoxPath.Text;
 					}
-					catch (Exception exception)
+					catch (Exception)
 					{
 						MessageBox.Show("Not entered correct IP Address(example - 192.168.0.1:8080). Please correct and start playing again.");
 						return;
@@ -104,7 +103,7 @@ partial class MainForm
 						// Start playing 
 						try
 						{
-                            this.obdCELm = new DeviceLink(this.dataFilePath, this.isLogging, false);
+                            this.obdCELm = new DeviceLink(this.ipAddressPort, this.isLogging, false);
 							this.menuItem1.Text = "Pause";
 							this.playMode = true;
 						}
@@ -118,7 +117,7 @@ partial class MainForm
 								{
 									substream.WriteLine("Exception caught at - " + DateTime.Now + " - " + exception.ToString());
 								}
-								MessageBox.Show((String)exception.ToString());
+								MessageBox.Show(exception.ToString());
 							}
 						}
 					} // End of Play     
@@ -139,7 +138,7 @@ partial class MainForm
 								{
 									substream.WriteLine("Exception caught at - " + DateTime.Now + " - " + exception.ToString());
 								}
-								MessageBox.Show((String)exception.ToString());
+								MessageBox.Show(exception.ToString());
 							}
 						}
 						this.menuItem1.Text = "Play";
@@ -184,7 +183,7 @@ partial class MainForm
 						{
 							this.obdCELm.Disconnect();
 						}
-						catch (Exception exception) { }
+						catch (Exception) { }
 						this.menuItem1.Text = "Play";
 					} //End of Pause
 				}
@@ -306,7 +305,7 @@ partial class MainForm
 		this.checkBoxBTMonitor.Size = new System.Drawing.Size(181, 20);
 		this.checkBoxBTMonitor.TabIndex = 90;
 		this.checkBoxBTMonitor.Text = "BTMonitor Mode";
-		this.checkBoxBTMonitor.CheckedChanged += new System.EventHandler(this.checkBoxBTMonitor_CheckStateChanged);
+		this.checkBoxBTMonitor.CheckedChanged += new System.EventHandler(this.checkBoxBTMonitor_CheckedChanged);
 		this.label1.Anchor = System.Windows.Forms.AnchorStyles.Top;
 		this.label1.ForeColor = System.Drawing.Color.White;
 		this.label1.Location = new System.Drawing.Point(5, 31);
