@@ -273,7 +273,7 @@ internal sealed class DeviceLink
 					}
 					// Replies to these three commands are returned as they are, because their callers
 					// parse the full line themselves. DecodeHexPairs and QueryStatus depend on this.
-					if (!(send_cmd == StringResources.q(1588825588)) && !(send_cmd == StringResources.q(1588825597)) && !(send_cmd == StringResources.q(1588825574)))
+					if (send_cmd != StringResources.q(1588825588) && send_cmd != StringResources.q(1588825597) && send_cmd != StringResources.q(1588825574))
 					{
 						// Both of these replies are folded into one value. All readers compare against
 						// that single value to mean "no data".
@@ -321,7 +321,7 @@ internal sealed class DeviceLink
 				}
 				// This filtering is the same as in the TCP branch. Keep the two in step, or
 				// readers will see different shapes of reply depending on the transport.
-				if (!(send_cmd == StringResources.q(1588825588)) && !(send_cmd == StringResources.q(1588825597)) && !(send_cmd == StringResources.q(1588825574)))
+				if (send_cmd != StringResources.q(1588825588) && send_cmd != StringResources.q(1588825597) && send_cmd != StringResources.q(1588825574))
 				{
 					if (response == StringResources.q(1588825577) || response == StringResources.q(1588825503))
 					{
